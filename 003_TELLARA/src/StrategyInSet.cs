@@ -1,0 +1,31 @@
+using TELLARA;
+
+namespace TELLARA
+{
+    /// <summary>
+    /// A strategy whose Ordinal is its Numeral, which the reader sets to its one-based input
+    /// position.
+    /// </summary>
+    public class StrategyInSet : Strategy, IInSet
+    {
+        public virtual int Ordinal
+        {
+            get
+            {
+                return Numeral;
+            }
+        }
+
+        public StrategyInSet(string name)
+            : base(name)
+        {
+
+        }
+
+        public StrategyInSet(Strategy s)
+            : base(s)
+        {
+
+        }
+    }
+}

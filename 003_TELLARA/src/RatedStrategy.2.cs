@@ -6,12 +6,8 @@ namespace TELLARA
    /// Exports as { name : { Rank, Rank Indicator, #, CID, Comment? }, "Ratings" : { criterion :
    /// rating } }.
    /// </summary>
-   public class RatedStrategy<R,E> : EvaluatedStrategyInSet<E>
+   public partial class RatedStrategy<R,E> : EvaluatedStrategyInSet<E>
    {
-      public StrategyRatings<R> Ratings;
-
-      public RatedStrategy(Strategy sis) : base(sis) { }
-
       public override System.Collections.Generic.IDictionary<string, object> RelevantData()
       {
          // The object relevant to this class' section in the final results

@@ -2,17 +2,8 @@ using System.Collections.Generic;
 
 namespace TELLARA
 {
-	public class StrategyInSet : Strategy, IInSet
+	public partial class StrategyInSet : Strategy, IInSet
 	{
-       /// <summary>
-       /// Ordinal is virtual so that subclasses can rank strategies differently from the creation
-       /// numeral.
-       /// </summary>
-       public virtual int Ordinal { get { return Numeral; } }
-
-      public StrategyInSet(string name) : base(name) { }
-      public StrategyInSet(Strategy sis) : base(sis) { }
-
       /// <summary>
       /// This matches the base export except that "#" comes from Ordinal.
       /// </summary>

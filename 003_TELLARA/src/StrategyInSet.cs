@@ -6,7 +6,7 @@ namespace TELLARA
     /// A strategy whose Ordinal is its Numeral, which the reader sets to its one-based input
     /// position.
     /// </summary>
-    public class StrategyInSet : Strategy, IInSet
+    public partial class StrategyInSet : Strategy, IInSet
     {
         public virtual int Ordinal
         {

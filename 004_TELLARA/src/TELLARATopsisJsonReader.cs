@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using TELLARA.Topsis;
 using TELLARA.Exceptions;
-using TELLARA.Exceptions.DataReading;
-using TELLARA.Utils;
 using TELLARA.Readers;
 
 namespace TELLARA

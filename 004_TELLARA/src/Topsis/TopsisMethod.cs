@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using TELLARA.Utils;
-
 namespace TELLARA.Topsis
 {
     /// <summary>

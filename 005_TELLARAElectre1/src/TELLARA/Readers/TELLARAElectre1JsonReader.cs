@@ -120,7 +120,7 @@ namespace TELLARA.Readers
 			}
 			catch (KeyNotFoundException kex) {
 
-				string msg = this.GetType()+": Error: TELLARA data keyword missing: " + TELLARAReaderBase.keyWords[0]+Environment.NewLine+Errors.ToString();
+				string msg = this.GetType()+": Error: TELLARA data keyword missing: " + keyWords[0]+Environment.NewLine+Errors.ToString();
 				// When ThrowsExceptions is set the error is rethrown wrapped; otherwise it is
 				// recorded and Read returns the success flag.
 				if (this.ThrowsExceptions) {

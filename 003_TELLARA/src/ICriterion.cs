@@ -1,0 +1,9 @@
+namespace TELLARA
+{
+    /// <summary>
+    /// Marks a criterion.
+    /// </summary>
+    public interface ICriterion
+    {
+        }
+    }

@@ -1,0 +1,9 @@
+namespace TELLARA
+{
+    /// <summary>
+    /// Marks a strategy.
+    /// </summary>
+    public interface IStrategy
+    {
+        }
+    }

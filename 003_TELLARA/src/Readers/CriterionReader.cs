@@ -149,6 +149,10 @@ namespace TELLARA.Readers {
                     status = dealWithError(this.GetType().ToString() + ": Error: Criterion '" + cName + "': Criterion type max/min and Criterion's Zero/Unit values are not declared conformably.");
                 }
             }
+            // With neither pair set, the type decides the direction.
+            if (!wbPair.IsSet && !buPair.IsSet) {
+                criterion.Maximizing = maximizing;
+            }
             /* Utility function...! */
             keyWords.Clear();
             // Any of these spellings selects the utility function; the first one found wins.

@@ -35,9 +35,9 @@ namespace TELLARA.Readers {
 
         public override bool Read() {
             bool status = true;
-            // Starts from a fresh ratings vector built from the strategy set, so strategies
-            // without an entry keep whatever value New gives them.
-            cRatings = RatingsByCriterion<double>.New(ss);
+            // Starts from an empty ratings vector sized for the set, so a strategy without an
+            // entry stays missing.
+            cRatings = RatingsByCriterion<double>.New(ss.Count);
             string s;
             bool fStrategyFound;
             string errorMsg;

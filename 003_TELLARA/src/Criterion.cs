@@ -171,14 +171,17 @@ BaseCounter = 0;
         }
 
         /// <summary>
-        /// A copy keeps CreationID and Numeral but resets both bound pairs and the weight;
-        /// Maximizing falls back to its default of true.
+        /// A copy keeps CreationID, Numeral, the weight, the direction, both bound pairs and the
+        /// utility function.
         /// </summary>
         public Criterion(Criterion c) : base(c)
         {
             this.CreationID = c.CreationID;
-            WorstBestValues = LowerUpperPair<double?>.GetNullInstance();
-            ZeroUnitValues = LowerUpperPair<double?>.GetNullInstance();
+            WorstBestValues = c.WorstBestValues;
+            ZeroUnitValues = c.ZeroUnitValues;
+            Weight = c.Weight;
+            maximizing = c.maximizing;
+            UtilityFunction = c.UtilityFunction;
         }
 
         public virtual IDictionary<string, object> RelevantData()

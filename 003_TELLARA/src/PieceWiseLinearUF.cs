@@ -124,7 +124,7 @@ namespace TELLARA
 
       public double ValueAtFraction(double relRating)
       {
-          throw new NotImplementedException(this.GetType().ToString() + ": ValueAtFraction: Error: Method not yet implemented.");
+          return ValueAt(Zero + relRating * (Unit - Zero));
       }
 
 

@@ -7,5 +7,5 @@ namespace TELLARA
     /// </summary>
     public interface ISKeyValueVector<T> : IDictionary<string, T>
     {
-        }
     }
+}

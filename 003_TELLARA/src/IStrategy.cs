@@ -5,5 +5,5 @@ namespace TELLARA
     /// </summary>
     public interface IStrategy
     {
-        }
     }
+}

@@ -21,5 +21,13 @@ namespace TELLARA.Tests
 			var price = UfaTests.ReadCars().DecisionMatrix.CriteriaSet.findByName("Price");
 			Assert.Equal(0.25, price.UtilityFunction.ValueAtFraction(0.25), 10);
 		}
+
+		[Fact]
+		public void PieceWiseLinearExtrapolatesBeyondALastPointAtRatingOne()
+		{
+			var uf = new PieceWiseLinearUF(Comparer<double>.Default) { Zero = 0.0, Unit = 5.0 };
+			uf.Add(1.0, 0.2);
+			Assert.Equal(0.6, uf.ValueAt(3.0), 10);
+		}
 	}
 }

@@ -107,7 +107,7 @@ namespace TELLARA
               if (Comparer.Compare(rating, xr1) == 0) return fxr1;
               if (Comparer.Compare(rating, xr1) > 0)
               {
-                  if (xr1 == 1.0) return 1.0;
+                  if (fxr1 == 1.0) return 1.0;
                   // Keeps the extrapolation below from dividing by zero when the last point lies
                   // on Unit.
                   if (xr1 == Unit) return fxr1;

@@ -10,7 +10,7 @@ namespace TELLARA
    /// </summary>
    public class RunSpecific 
    {
-      private RunTimeID uniqueRunTime;
+      private RunTimeID uniqueRunTime = RunTimeID.None;
       private RunTimeID UniqueRunTime
       {
           get

@@ -16,6 +16,18 @@ namespace TELLARA.Tests
 		}
 
 		[Fact]
+		public void CommentUnderAnotherKeyIsLeftOutOfTheRelevantData()
+		{
+			var topsis = TopsisTests.Evaluate(CarsTask.New("Topsis"));
+			var price = topsis.DecisionMatrix.CriteriaSet.findByName("Price");
+			var best = topsis.GetStrategiesSortedByFractionalBasalDistance().Keys[0];
+			price.AddComment("Source", new Comment("list price"));
+			best.AddComment("Source", new Comment("dealer"));
+			Assert.False(price.RelevantData().ContainsKey("Comment"));
+			Assert.False(best.RelevantData().ContainsKey("Comment"));
+		}
+
+		[Fact]
 		public void PieceWiseLinearValueAtFractionOfTheWorstBestRange()
 		{
 			var price = UfaTests.ReadCars().DecisionMatrix.CriteriaSet.findByName("Price");

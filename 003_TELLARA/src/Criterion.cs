@@ -192,7 +192,7 @@ BaseCounter = 0;
             altData.Add("Maximizing", Maximizing);
             altData.Add("#", Numeral);
             altData.Add("CID", CreationID);
-            if (Comments.Count > 0)
+            if (Comments.ContainsKey("0"))
             {
                 altData.Add("Comment", Comments["0"]);
             }

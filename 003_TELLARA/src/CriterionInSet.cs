@@ -38,7 +38,7 @@ namespace TELLARA
             altData.Add("Maximizing", Maximizing);
             altData.Add("#", this.Ordinal);
             altData.Add("CID", CreationID);
-            if (Comments.Count > 0)
+            if (Comments.ContainsKey("0"))
             {
                 altData.Add("Comment", Comments["0"]);
             }

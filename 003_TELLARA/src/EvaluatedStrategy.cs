@@ -36,13 +36,13 @@ namespace TELLARA {
 
         /// <summary>
         /// Builds the report entry; only the comment stored under key "0" is reported, and only
-        /// when at least one comment exists.
+        /// when there is one.
         /// </summary>
         public override IDictionary<string, object> RelevantData() {
             IDictionary<string, object> d = new Dictionary<string, Object>();
             d.Add("Rating", Evaluation);
             d.Add("Name", Name);
-            if (Comments.Count > 0) {
+            if (Comments.ContainsKey("0")) {
                 d.Add("Comment", Comments["0"]);
             }
             return d;

@@ -37,7 +37,7 @@ namespace TELLARA
          result.Add("#", Ordinal);
          result.Add("CID", CreationID);
          result.Add("Name", Name);
-         if (Comments.Count > 0)
+         if (Comments.ContainsKey("0"))
             result.Add("Comment", Comments["0"]);
          return result;
       }

@@ -16,7 +16,7 @@ namespace TELLARA
          result.Add("Rank Indicator", Evaluation);
          result.Add("#", Ordinal);
          result.Add("CID", CreationID);
-         if (Comments.Count > 0)
+         if (Comments.ContainsKey("0"))
             result.Add("Comment", Comments["0"]);
 
          // All this must be wrapped in an object associated with strategy name in a name-keyed

@@ -19,7 +19,7 @@ namespace TELLARA
             data.Add("Maximizing", Maximizing);
             data.Add("#", this.Ordinal);
             data.Add("CID", CreationID);
-            if (Comments.Count > 0) {
+            if (Comments.ContainsKey("0")) {
                 data.Add("Comment", Comments["0"]);
             }
             IDictionary<string, object> rates = new Dictionary<string, object>();

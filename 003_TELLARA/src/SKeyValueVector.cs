@@ -71,9 +71,8 @@ namespace TELLARA
                 }
                 colector.Add(i.ToString().Trim(), o);
             }
-            // Only the comment stored under key "0" is written; if comments exist but none is
-            // under "0", the lookup throws KeyNotFoundException.
-            if (this.Comments.Count > 0)
+            // Only the comment stored under key "0" is written.
+            if (this.Comments.ContainsKey("0"))
             {
                 colector.Add("Comment", this.Comments["0"]);
             }

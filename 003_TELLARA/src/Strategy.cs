@@ -37,7 +37,7 @@ namespace TELLARA
          result.Add("Name", Name);
          result.Add("#", Numeral);
          result.Add("CID", CreationID);
-         if (Comments.Count > 0)
+         if (Comments.ContainsKey("0"))
             result.Add("Comment", Comments["0"]);
          return result;
       }

@@ -13,7 +13,7 @@ namespace TELLARA
          result.Add("Name", Name);
          result.Add("#", Ordinal);
          result.Add("CID", CreationID);
-         if (Comments.Count > 0)
+         if (Comments.ContainsKey("0"))
             result.Add("Comment", Comments["0"]);
          return result;
       }

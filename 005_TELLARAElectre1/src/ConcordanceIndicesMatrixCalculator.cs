@@ -1,8 +1,8 @@
 namespace TELLARA.Electre1
 {
 	/// <summary>
-	/// Concordance index: the sum of positive weighted comparisons over all criteria for each
-	/// ordered pair.
+	/// Concordance index: the sum of the weights of the criteria on which i is at least as good
+	/// as j, for each ordered pair.
 	/// </summary>
 	public class ConcordanceIndicesMatrixCalculator
 	{
@@ -46,11 +46,11 @@ namespace TELLARA.Electre1
 					foreach (CriterionInSet ci_c in ci) {
 						val = this.StrategiesPairwiseWeightedComparator.Compare(ci_c.Name, si_i.Name, si_j.Name);
 						
-						// Only positive results count, so ties (0) and losses add nothing.
-						// Example: with weights 0.5, 0.3 and 0.2, winning the first and tying the
-						// rest gives 0.5.
-						if(val > 0){ //0 is only indifference, -1.n*wc and -1 not comparable
-							ccSum += val;
+						// A criterion adds its weight when i is at least as good as j. Example: with
+						// weights 0.5, 0.3 and 0.2, winning the first, tying the second and losing
+						// the third gives 0.8.
+						if(val >= 0){ //0 is only indifference, -1.n*wc and -1 not comparable
+							ccSum += this.criteriaWeights[ci_c.Name];
 						}
 					}
 					

@@ -3,7 +3,7 @@ using System;
 namespace TELLARA.Electre1
 {
 	/// <summary>
-	/// Three-way comparator returning 1, 0 or -1, so ties contribute no weight to concordance.
+	/// Three-way comparator returning 1, 0 or -1, so a tie is told apart from a win.
 	/// </summary>
 	public class PCF0 : IStrategiesPairwiseComparator<double>
 	{

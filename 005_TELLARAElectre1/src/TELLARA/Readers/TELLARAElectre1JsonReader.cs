@@ -120,13 +120,14 @@ namespace TELLARA.Readers
 			}
 			catch (KeyNotFoundException kex) {
 
-				string msg = this.GetType()+": Error: TELLARA data keyword missing: " + keyWords[0]+Environment.NewLine+Errors.ToString();
+				string msg = this.GetType()+": Error: TELLARA data keyword missing: " + kex.Message+Environment.NewLine+Errors.ToString();
 				// When ThrowsExceptions is set the error is rethrown wrapped; otherwise it is
-				// recorded and Read returns the success flag.
+				// recorded and Read returns false.
 				if (this.ThrowsExceptions) {
 					throw new TELLARAMalformedJsonItemException(msg, kex);
 				}
 				Errors.Add(msg);
+				success = false;
 			}
 			catch(TELLARAMalformedJsonItemException mcdaex){
 				string msg = this.GetType()+"Error: Fatal: TELLARA Task didn't compile successfully." + Environment.NewLine + Errors.ToString();
@@ -134,6 +135,7 @@ namespace TELLARA.Readers
 					throw new TELLARAMalformedJsonItemException(msg, mcdaex);
 				}
 				Errors.Add(msg);
+				success = false;
 			}
 
 			return success;

@@ -110,8 +110,8 @@ namespace TELLARA
             }
             catch (KeyNotFoundException e)
             {
-                // The message names keyWords[0] and appends the errors collected so far.
-                string errMsg = GetType().ToString() + ": Error: TELLARA data keyword missing: " + keyWords[0] + Environment.NewLine + Errors;
+                // The message names the missing key and appends the errors collected so far.
+                string errMsg = GetType().ToString() + ": Error: TELLARA data keyword missing: " + e.Message + Environment.NewLine + Errors;
                 if (ThrowsExceptions)
                 {
                     throw new TELLARAMalformedJsonItemException(errMsg, e);
@@ -119,6 +119,7 @@ namespace TELLARA
                 else
                 {
                     Errors.Add(errMsg);
+                    isParsed = false;
                 }
             }
             catch (TELLARAMalformedJsonItemException e)
@@ -131,10 +132,10 @@ namespace TELLARA
                 else
                 {
                     Errors.Add(errMsg);
+                    isParsed = false;
                 }
             }
 
-            // Stays true after a caught exception, because neither catch block clears isParsed.
             return isParsed;
         }
 

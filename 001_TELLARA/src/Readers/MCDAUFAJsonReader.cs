@@ -107,7 +107,7 @@ namespace TELLARA.Readers
             }
             catch( KeyNotFoundException kne )
             {
-                string exceptionMessage = this.GetType().ToString() + ": Error: TELLARA data keyword missing: " + keyWords[0] + System.Environment.NewLine + this.Errors.ToString();
+                string exceptionMessage = this.GetType().ToString() + ": Error: TELLARA data keyword missing: " + kne.Message + System.Environment.NewLine + this.Errors.ToString();
                 if( this.ThrowsExceptions )
                 {
                     throw new TELLARAMalformedJsonItemException( exceptionMessage, kne );
@@ -115,6 +115,7 @@ namespace TELLARA.Readers
                 else
                 {
                     this.Errors.Add( exceptionMessage );
+                    readOutcome = false;
                 }
             }
             catch( TELLARAMalformedJsonItemException mie )
@@ -127,6 +128,7 @@ namespace TELLARA.Readers
                 else
                 {
                     this.Errors.Add( exceptionMessage );
+                    readOutcome = false;
                 }            
             }
             return readOutcome;

@@ -107,8 +107,8 @@ namespace TELLARA.Electre1
 			
 				ratingsByCriterion = this.DecisionMatrix.RatingsByCriterion (name);
 				
-				maxVal = TELLARAMath.findMaxValue((ISKeyValueVector<Double>)ratingsByCriterion);
-				minVal = TELLARAMath.findMinValue((ISKeyValueVector<Double>)ratingsByCriterion);
+				maxVal = TELLARAMath.findMaxValue(ratingsByCriterion);
+				minVal = TELLARAMath.findMinValue(ratingsByCriterion);
 				if(Double.IsNaN(maxVal) || Double.IsNaN(minVal)){
 					val = Double.NaN;
 				}

@@ -24,7 +24,7 @@ namespace TELLARA.Electre1
 		
 		public double Compare(string criterion, string strategy_i, string strategy_j)
 		{
-			bool cm = ((Criterion)this.DecisionMatrix.CriteriaSet.findByName (criterion)).Maximizing;
+			bool cm = this.DecisionMatrix.CriteriaSet.findByName (criterion).Maximizing;
 			int coefficient = ((cm == true) ? 1 : -1);
 			
 			double pref = this.DecisionMatrix [strategy_i] [criterion] - this.DecisionMatrix [strategy_j] [criterion];

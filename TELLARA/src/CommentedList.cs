@@ -40,7 +40,7 @@ namespace TELLARA
 
 		public void AddComment(Comment comment)
 		{
-			AddComment((string)null, comment);
+			AddComment(null, comment);
 		}
 
 		public void AddComment(string key, Comment comment)

@@ -84,7 +84,7 @@ namespace TELLARA
         {
             // A null key is passed on to CommentOperations, which decides what key an unkeyed
             // comment gets.
-            AddComment((string)null, comment);
+            AddComment(null, comment);
         }
 
         public void AddComment(string key, Comment comment)

@@ -59,9 +59,7 @@ namespace TELLARA
       {
           double result = 0.0;
 
-          // The cast gives MoveNext/Current on the sorted point sequence without boxing the struct
-          // enumerator through the foreach pattern.
-          IEnumerator<KeyValuePair<double, double>> points = (IEnumerator<KeyValuePair<double, double>>)GetEnumerator();
+          IEnumerator<KeyValuePair<double, double>> points = GetEnumerator();
           if (!points.MoveNext()) { return result; }
 
           KeyValuePair<double, double> first = points.Current;

@@ -73,7 +73,7 @@ namespace TELLARA {
         private void OnPropertyChanged(string propertyName) {
             PropertyChangedEventHandler handler = this.PropertyChanged;
             if (handler != null) {
-                handler((object)this, new PropertyChangedEventArgs(propertyName));
+                handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 

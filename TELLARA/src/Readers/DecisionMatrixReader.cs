@@ -58,7 +58,7 @@ namespace TELLARA.Readers
 						{
 						string strategyName = p.Key;
 
-						((IDictionary<string, double>)dm[strategyName])[criterionName] = p.Value;
+						dm[strategyName][criterionName] = p.Value;
 						}
 					}  //  end foreach (KeyValuePair<string, object> pair in dmMap)
 

@@ -42,7 +42,7 @@ namespace TELLARA.Electre1
 			get{ return this.ConcordanceDiscordanceThresholdPair.FirstValue; }
 		}
 		public double DiscordanceThreshold {
-			get{ return this.ConcordanceDiscordanceThresholdPair.SecondValue;; }
+			get{ return this.ConcordanceDiscordanceThresholdPair.SecondValue; }
 		}
 		
 		public SSMatrix<Double> OutrankingGraph;

@@ -61,7 +61,7 @@ namespace TELLARA.Topsis
         /// </summary>
         private void InitData()
         {
-             ICollection<string> sStrategKeys = new List<string>(StrategiesCount);;
+             ICollection<string> sStrategKeys = new List<string>(StrategiesCount);
             foreach (StrategyInSet si in DecisionMatrix.StrategiesSet)
                 sStrategKeys.Add(si.Name);
             XijMatrix = SKeySKeyValueMatrix<double>.NewInitialized(sStrategKeys, this.CriteriaCount);
@@ -190,7 +190,7 @@ namespace TELLARA.Topsis
                 foreach (RatedStrategy<double,double> rsi in AuxiliaryStrategies)
                 {
                     string stratKey = rsi.Name;
-                    double xij = rsi.Ratings[critKey] - zeroV;;
+                    double xij = rsi.Ratings[critKey] - zeroV;
                     if (critIn.Minimizing)
                         xij = zeroV - rsi.Ratings[critKey];
                     AXijMatrix[stratKey][critKey] = xij;

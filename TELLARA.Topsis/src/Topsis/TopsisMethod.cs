@@ -233,14 +233,14 @@ namespace TELLARA.Topsis
             CriteriaSet critSet = DecisionMatrix.CriteriaSet;
             criteriaWeights = CriteriaWeights.New(critSet.Count);
             double sumCriteria = 0.0;
-            foreach (CriterionInSet unit in critSet)
+            foreach (CriterionInSet crit in critSet)
             {
-                sumCriteria += unit.Weight;
+                sumCriteria += crit.Weight;
             }
-            foreach (CriterionInSet unit in critSet)
+            foreach (CriterionInSet crit in critSet)
             {
-                string critKey = unit.Name;
-                criteriaWeights[critKey] = unit.Weight / sumCriteria;
+                string critKey = crit.Name;
+                criteriaWeights[critKey] = crit.Weight / sumCriteria;
             }
             return criteriaWeights;
         }
@@ -332,9 +332,9 @@ namespace TELLARA.Topsis
                 foreach (CriterionInSet crit in DecisionMatrix.CriteriaSet)
                 {
                     string critKey = crit.Name;
-                    double critDToBass = WijMatrix[stratKey][critKey] - BasalStrategyWeightedRatings[critKey];
+                    double critDToBas = WijMatrix[stratKey][critKey] - BasalStrategyWeightedRatings[critKey];
                     double critDToIde = WijMatrix[stratKey][critKey] - IdealStrategyWeightedRatings[critKey];
-                    DToBas += critDToBass * critDToBass;
+                    DToBas += critDToBas * critDToBas;
                     DToIde += critDToIde * critDToIde;
                 }
                 DistanceToBasal[stratKey] = Math.Sqrt(DToBas);
@@ -353,9 +353,9 @@ namespace TELLARA.Topsis
                 foreach (CriterionInSet crit in DecisionMatrix.CriteriaSet)
                 {
                     string critKey = crit.Name;
-                    double critDToBass = AWijMatrix[stratKey][critKey] - BasalStrategyWeightedRatings[critKey];
+                    double critDToBas = AWijMatrix[stratKey][critKey] - BasalStrategyWeightedRatings[critKey];
                     double critDToIde = AWijMatrix[stratKey][critKey] - IdealStrategyWeightedRatings[critKey];
-                    DToBas += critDToBass * critDToBass;
+                    DToBas += critDToBas * critDToBas;
                     DToIde += critDToIde * critDToIde;
                 }
                 ADistanceToBasal[stratKey] = Math.Sqrt(DToBas);

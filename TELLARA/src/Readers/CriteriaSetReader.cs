@@ -45,8 +45,8 @@ namespace TELLARA.Readers {
             foreach (object crit in criteria) {
                 numeral++;
                 if (crit is IDictionary<string, object>) {
-                    IDictionary<string, object> cataContents = (IDictionary<string, object>)crit;
-                    CriterionReader critReader = new CriterionReader(cataContents);
+                    IDictionary<string, object> critContents = (IDictionary<string, object>)crit;
+                    CriterionReader critReader = new CriterionReader(critContents);
                     if (!critReader.Read()) {
                         AppendErrorsFrom(critReader);
                         status = false;

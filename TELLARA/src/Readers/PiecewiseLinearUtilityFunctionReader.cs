@@ -39,7 +39,7 @@ namespace TELLARA.Readers
           string spotKey;
           object spotV;
           double spotD;
-          double rating;
+          double utility;
           double rel;
 
 
@@ -65,10 +65,10 @@ namespace TELLARA.Readers
                   }
                   else
                   {
-                      rating = (double)spotV;
+                      utility = (double)spotV;
                       // Utilities above 1 are taken as percentages: 75 becomes 0.75.
-                      if (rating > 1.0)
-                          rating = rating / 100.0;
+                      if (utility > 1.0)
+                          utility = utility / 100.0;
 
                       rel = spotD;
                       if (fractional)
@@ -80,7 +80,7 @@ namespace TELLARA.Readers
                       }
                       this.uf = ufReal;
                       // A duplicate point throws, because Add rejects a repeated key.
-                      ufReal.Add(rel, rating);
+                      ufReal.Add(rel, utility);
                   }
               }
               else if (ufValuesObject)

@@ -293,7 +293,6 @@ namespace TELLARA.Topsis
             foreach (CriterionInSet critIn in DecisionMatrix.CriteriaSet)
             {
                 string critKey = critIn.Name;
-                ISKeyValueVector<double> critVec = WijMatrix.ColumnValues(critKey);
                 BasalStrategyWeightedRatings[critKey] = AWijMatrix[WorstRatingsStrategyName][critKey]; 
                 IdealStrategyWeightedRatings[critKey] = AWijMatrix[BestRatingsStrategyName][critKey];
             }

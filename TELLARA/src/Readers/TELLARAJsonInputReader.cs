@@ -201,8 +201,7 @@ namespace TELLARA.Readers
                 nr++;
                 if (strat is string)
                 {
-                    var strat_ = (string)strat;
-                    var new_strat = new StrategyInSet(strat_);
+                    var new_strat = new StrategyInSet((string)strat);
                     // Numerals are one-based input positions, for example the third name gets 3.
                     new_strat.Numeral = nr;
                     strategiesSet.addStrategy(new_strat);

@@ -39,16 +39,10 @@ namespace TELLARA
             : this(rowsStrategies)
         {
             colsCriteriaCount = colsCriteria;
-            // The loop body is empty, so no rows exist until NewInitialized or Add supplies them.
-            for (int i = 0; i < rowsStrategies; i++)
-            {
-            }
         }
 
         public static SKeySKeyValueMatrix<T> New(int rowsStrategies, int colsCriteria) {
             SKeySKeyValueMatrix<T> newElement = new SKeySKeyValueMatrix<T>(rowsStrategies, colsCriteria);
-            for (int i = 0; i < rowsStrategies; i++) {
-            }
             return newElement;
         }
 

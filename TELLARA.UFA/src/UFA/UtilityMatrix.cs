@@ -23,9 +23,6 @@ namespace TELLARA.UFA
         public static UtilityMatrix<U> New( int rowsStrategies, int colsCriteria )
         {
             UtilityMatrix<U> um = new UtilityMatrix<U>( rowsStrategies, colsCriteria );
-            for( int i = 0; i < rowsStrategies; i++ )
-            {
-            }
             return um;
         }
 
